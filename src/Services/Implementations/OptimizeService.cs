@@ -4,13 +4,8 @@ namespace DaltaTo.Wpf.Services.Implementations
 {
     public class OptimizeService : IOptimizeService
     {
-        private readonly ISystemService _systemService;
-        private readonly ILoggerService _logger;
-
         public OptimizeService(ISystemService systemService, ILoggerService logger)
         {
-            _systemService = systemService;
-            _logger = logger;
         }
     }
 }

@@ -4,13 +4,8 @@ namespace DaltaTo.Wpf.Services.Implementations
 {
     public class SecurityService : ISecurityService
     {
-        private readonly ISystemService _systemService;
-        private readonly ILoggerService _logger;
-
         public SecurityService(ISystemService systemService, ILoggerService logger)
         {
-            _systemService = systemService;
-            _logger = logger;
         }
     }
 }

@@ -4,13 +4,8 @@ namespace DaltaTo.Wpf.Services.Implementations
 {
     public class SettingsService : ISettingsService
     {
-        private readonly ISystemService _systemService;
-        private readonly ILoggerService _logger;
-
         public SettingsService(ISystemService systemService, ILoggerService logger)
         {
-            _systemService = systemService;
-            _logger = logger;
         }
     }
 }
