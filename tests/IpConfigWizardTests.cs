@@ -36,7 +36,7 @@ namespace DaltaTo.Wpf.Tests
             await closed.Task.WaitAsync(TimeSpan.FromSeconds(30));
 
             Assert.Equal(1, refreshed);
-            Assert.Contains(logger.Logs, l => l.Contains($"netsh interface ipv4 set address name=") && l.EndsWith($" static {prefix}50 {subnet.Netmask} {subnet.Gateway}"));
+            Assert.Contains(logger.Logs, l => l.Contains("netsh interface ipv4 set address name=") && l.EndsWith($" static {prefix}50 {subnet.Netmask} {subnet.Gateway}"));
         }
 
         [Fact]
