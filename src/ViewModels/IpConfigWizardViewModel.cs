@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using DaltaTo.Wpf.Models;
@@ -53,8 +54,7 @@ namespace DaltaTo.Wpf.ViewModels
                 if (param is SubnetOption subnet)
                 {
                     SelectedSubnet = subnet;
-                    var gwBase = subnet.Gateway.Substring(0, subnet.Gateway.LastIndexOf('.') + 1);
-                    IpAddress = gwBase;
+                    IpAddress = subnet.Gateway.Substring(0, subnet.Gateway.LastIndexOf('.') + 1);
                     CurrentStep = 2;
                 }
             });
@@ -73,7 +73,7 @@ namespace DaltaTo.Wpf.ViewModels
             CloseCommand = new RelayCommand(() => _closeAction?.Invoke());
         }
 
-        public System.Collections.Generic.List<NetworkSeries> AvailableSeries { get; }
+        public List<NetworkSeries> AvailableSeries { get; }
 
         public int CurrentStep
         {
