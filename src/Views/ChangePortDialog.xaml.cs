@@ -17,8 +17,7 @@ namespace DaltaTo.Wpf.Views
             InitializeComponent();
             // The view model gets Close so its commands can dismiss the dialog. The callback lets
             // the main window refresh its status.
-            var viewModel = new ChangePortViewModel(registryService, systemService, logger, () => Close(), onStatusChanged);
-            DataContext = viewModel;
+            DataContext = new ChangePortViewModel(registryService, systemService, logger, () => Close(), onStatusChanged);
 
             // A left-button press anywhere on the window starts a drag.
             this.MouseDown += (s, e) =>

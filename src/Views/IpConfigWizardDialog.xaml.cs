@@ -16,8 +16,7 @@ namespace DaltaTo.Wpf.Views
             InitializeComponent();
             // Close lets the wizard dismiss itself. onStatusChanged refreshes the main window
             // after a successful apply.
-            var viewModel = new IpConfigWizardViewModel(networkService, logger, () => Close(), onStatusChanged);
-            DataContext = viewModel;
+            DataContext = new IpConfigWizardViewModel(networkService, logger, () => Close(), onStatusChanged);
 
             // A left-button press anywhere on the window starts a drag.
             this.MouseDown += (s, e) =>
