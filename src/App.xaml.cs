@@ -39,11 +39,11 @@ public partial class App : Application
             {
                 // Falls back from the process path to the main module file name, then to a fixed
                 // file name if both are null.
-                string exePath = System.Environment.ProcessPath ?? System.Diagnostics.Process.GetCurrentProcess().MainModule?.FileName ?? "LorbeRix.exe";
+                string exePath = Environment.ProcessPath ?? System.Diagnostics.Process.GetCurrentProcess().MainModule?.FileName ?? "LorbeRix.exe";
                 var startInfo = new System.Diagnostics.ProcessStartInfo
                 {
                     UseShellExecute = true,
-                    WorkingDirectory = System.Environment.CurrentDirectory,
+                    WorkingDirectory = Environment.CurrentDirectory,
                     FileName = exePath,
                     Verb = "runas"
                 };
